@@ -26,10 +26,9 @@ namespace IntegradorLinux
                     {
                         ctr = true;
                         Console.WriteLine("Exit ERRO!");
+                        break;
                     }
-                    // The sleep runs even after the exit file is seen, so shutdown waits up to
-                    // twenty seconds more; detection lags the file's creation by up to twenty
-                    // seconds.
+                    // Detection lags the file's creation by up to twenty seconds.
                     Thread.Sleep(1000*20);
                 }
             }
